@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TriggerDialogStart : MonoBehaviour
+{
+	public DialogController dialog;
+	public Transform playerTarget;
+	public GameObject cel;
+	public GameObject Ricar;
+	public AnimationClip RC1;
+	public AnimationClip RC2;
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// Turns cel toward playerTarget when the player enters.
+		if (other.collider.tag == "Player") cel.transform.LookAt(playerTarget);
+		dialog.Play();
+		// RC1 is set as the clip before Play, and OnTriggerExit swaps in RC2.
+		Ricar.animation.clip = RC1;
+		Ricar.animation.Play();
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		if (other.collider.tag == "Player") Ricar.animation.clip = RC2;
+		Ricar.animation.Play();
+	}
+
+	public virtual void Main()
+	{
+	}
+}
