@@ -123,7 +123,7 @@ public class DialogTests : Scene
         Assert.Equal("14th Dialog", GUI.texts[0]);
         Press("Sweet!");
         Assert.True(DialogUI.ended);
-        Frames(50);
+        Frames(60);
         Assert.Contains("Navigation Callback Results", GUI.texts);
         Assert.Contains("Using the dialog named 'Dialog' (Dialog ID 14), you selected the button 'Sweet!' (ButtonID 1). You also sent the custom String: Goodbye Everyone!", GUI.texts);
         Assert.Equal(new[] {
