@@ -65,6 +65,7 @@ namespace UnityEngine
             Input.mouseButtonsUp.Clear();
             Input.anyKey = false;
             GUI.press = GUI.typed = null;
+            GUI.pressOccurrence = 0;
         }
 
         /// <summary>Runs a coroutine to its next yield and books when it goes on.</summary>

@@ -45,7 +45,6 @@ namespace UnityEngine
             if (text != press) return false;
             if (pressOccurrence-- > 0) return false;
             press = null;
-            pressOccurrence = 0;
             return true;
         }
     }
