@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's frame loop (not the engine): the host builds GameObjects and calls
 // Engine.Frame() once a frame; the loop sends each script its messages by name, as the engine does.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +9,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public class Routine
+        internal class Routine
         {
             public MonoBehaviour owner;
             public IEnumerator steps;
@@ -95,8 +94,14 @@ namespace UnityEngine
         static object Send(MonoBehaviour b, string message)
         {
             if (!b.gameObject.active || !GameObject.scene.Contains(b.gameObject) || !b.gameObject.components.Contains(b)) return null;
-            var m = b.GetType().GetMethod(message, Type.EmptyTypes);
-            return m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
+            return Call(b, message);
+        }
+
+        /// <summary>Calls the script's public method of that name that takes these arguments, if it has one.</summary>
+        internal static object Call(MonoBehaviour b, string method, params object[] args)
+        {
+            var m = b.GetType().GetMethods().FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+            return m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
     }
 }

@@ -24,7 +24,8 @@ namespace UnityEngine
 
         public static float Angle(Vector3 from, Vector3 to)
         {
-            float d = from.normalized.x * to.normalized.x + from.normalized.y * to.normalized.y + from.normalized.z * to.normalized.z;
+            Vector3 a = from.normalized, b = to.normalized;
+            float d = a.x * b.x + a.y * b.y + a.z * b.z;
             return (float)(Math.Acos(Math.Clamp(d, -1, 1)) * 180 / Math.PI);
         }
 

@@ -3,7 +3,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -80,8 +79,7 @@ namespace UnityEngine
         {
             foreach (var b in components.OfType<MonoBehaviour>().ToList())
             {
-                var m = b.GetType().GetMethods().FirstOrDefault(m => m.Name == method && m.GetParameters().Length == (value == null ? 0 : 1));
-                object result = m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, value == null ? null : new[] { value }, null);
+                object result = value == null ? Engine.Call(b, method) : Engine.Call(b, method, value);
                 if (result is IEnumerator routine) b.StartCoroutine_Auto(routine);
             }
         }
