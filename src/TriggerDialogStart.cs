@@ -12,8 +12,9 @@ public class TriggerDialogStart : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		// Turns cel toward playerTarget when the player enters.
-		if (other.collider.tag == "Player") cel.transform.LookAt(playerTarget);
+		// Only the player turns cel toward playerTarget, plays the dialog and RC1.
+		if (other.collider.tag != "Player") return;
+		cel.transform.LookAt(playerTarget);
 		dialog.Play();
 		// RC1 is set as the clip before Play, and OnTriggerExit swaps in RC2.
 		Ricar.animation.clip = RC1;
@@ -22,7 +23,8 @@ public class TriggerDialogStart : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if (other.collider.tag == "Player") Ricar.animation.clip = RC2;
+		if (other.collider.tag != "Player") return;
+		Ricar.animation.clip = RC2;
 		Ricar.animation.Play();
 	}
 

@@ -46,6 +46,10 @@ public class DialogTests : Scene
         start.Ricar.AddComponent<Animation>();
         start.RC1 = new AnimationClip { name = "RC1" };
         start.RC2 = new AnimationClip { name = "RC2" };
+        start.gameObject.SendMessage("OnTriggerEnter", Add<Collider>("rock"));
+        Frames(1);
+        Assert.True(DialogUI.ended);
+        Assert.Null(start.Ricar.animation.playing);
         start.gameObject.SendMessage("OnTriggerEnter", player);
         Frames(1);
         Assert.True(start.cel.transform.forward.x < -0.99f);
