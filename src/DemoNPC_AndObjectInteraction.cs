@@ -45,10 +45,10 @@ public class DemoNPC_AndObjectInteraction : MonoBehaviour
     {
         // Throws if Start found no object named "Player"; Update only calls this when player is
         // set.
-        Vector3 v1 = (transform.position - player.position);
-        Vector3 dir1 = player.forward;
-        float dot = Vector3.Angle(v1, dir1);
-        return ((dot < 20 ? 1 : 0) != 0);
+        Vector3 toMe = (transform.position - player.position);
+        Vector3 facing = player.forward;
+        float angle = Vector3.Angle(toMe, facing);
+        return angle < 20;
     }
     
     public virtual void Update()

@@ -18,8 +18,8 @@ public class SM_animRandomizer : MonoBehaviour
 	{
 		// The integer Random.Range excludes the max, so any index is valid; animList must not be
 		// empty.
-		var plugin = Random.Range(0, animList.Length);
-		actualAnim = animList[plugin];
+		var index = Random.Range(0, animList.Length);
+		actualAnim = animList[index];
 		animation.Play(actualAnim.name);
 		animation[actualAnim.name].speed = Random.Range(minSpeed, maxSpeed);
 	}

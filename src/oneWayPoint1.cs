@@ -8,18 +8,18 @@ public class oneWayPoint1 : MonoBehaviour
     private int currentWaypoint;
 	public	bool	loop	=	true;
 	public	float	distance	=	5.0f;
-	private	Transform	other;
+	private	Transform	player;
 	public virtual void Awake() {
 		// Slot 0 is replaced by this object's own transform, so the array needs at least one
 		// element.
 		Waypoint[0]=transform;
 	}
 	public virtual void Start() {
-		other	=	GameObject.FindWithTag("Player").transform;
+		player	=	GameObject.FindWithTag("Player").transform;
 	}
 	public virtual void Update() {
 	
-	    float d = Vector3.Distance(other.transform.position, transform.position);
+	    float d = Vector3.Distance(player.position, transform.position);
 		// Rounds the distance to a whole number, so 5.4 becomes 5 and still counts as within
 		// range.
 		d = System.Convert.ToInt32(d);
@@ -54,7 +54,7 @@ public class oneWayPoint1 : MonoBehaviour
 			animation.CrossFade("fly");
 		}
 		if (d	> distance) {
-			transform.LookAt(other.transform);
+			transform.LookAt(player);
 		    rigidbody.velocity	=	Vector3.zero;
 			animation.CrossFade("fly");
 		}
