@@ -13,8 +13,7 @@ public class FPS_Info_UI : MonoBehaviour
         Color color = GUI.color;
         color.a = 0.5f;
         GUI.color = color;
-        string 
-text = "FPS DEMO INFO \n" + "Use Arrows / WASD eys to move \n" + "Use mouse To look around \n" + "Left click to talk to characters \n\n" + "WEBPLAYER \n" + "If movement is not working, right\nclick and go full-screen! \n";
+        string text = "FPS DEMO INFO \n" + "Use Arrows / WASD eys to move \n" + "Use mouse To look around \n" + "Left click to talk to characters \n\n" + "WEBPLAYER \n" + "If movement is not working, right\nclick and go full-screen! \n";
         
         // Draw a shadow:
         GUI.Label(position, text);

@@ -28,7 +28,7 @@ public class PrintPlayerPrefsResult : MonoBehaviour
                     {
                         // Each key is read with the getter for its array's type, so a key listed
                         // under the wrong type prints that type's default.
-                        string key = (string)stringKeys[stringIndex];
+                        string key = stringKeys[stringIndex];
                         {
                             // If The Key Exists:
                             if ((PlayerPrefs.HasKey(key) == true))
@@ -55,7 +55,7 @@ public class PrintPlayerPrefsResult : MonoBehaviour
                     int floatIndex = 0;
                     while ((floatIndex < floatKeys.Length))
                     {
-                        string key = (string)floatKeys[floatIndex];
+                        string key = floatKeys[floatIndex];
                         {
                             // If The Key Exists:
                             if ((PlayerPrefs.HasKey(key) == true))
@@ -82,7 +82,7 @@ public class PrintPlayerPrefsResult : MonoBehaviour
                     int intIndex = 0;
                     while ((intIndex < intKeys.Length))
                     {
-                        string key = (string)intKeys[intIndex];
+                        string key = intKeys[intIndex];
                         {
                             // If The Key Exists:
                             if ((PlayerPrefs.HasKey(key) == true))
